@@ -20,6 +20,7 @@ public class pickContainers : MonoBehaviour {
             GameObject.Find("showCont").GetComponent<dropContainer>().oneByOne = true;
             // Parented to the hook so it follows the crane.
             other.gameObject.transform.parent = GameObject.Find("huk").transform;
+            GameManager.Instance.onceTime = false;
             if(PlayerPrefs.GetInt("levelCondiotions") == 1){
                 // Local x -0.16 lines the container up under the hook. The height and depth stay
                 // as they were.
