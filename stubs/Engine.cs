@@ -35,10 +35,7 @@ namespace UnityEngine
         /// </summary>
         public static void Reset(string[] scenes = null, Action<string> builder = null)
         {
-            foreach (GameObject g in GameObject.all)
-                g.destroyed = true;
-            GameObject.all.Clear();
-            routines.Clear();
+            Unload();
             destroyed.Clear();
             PlayerPrefs.values.Clear();
             Input.heldKeys.Clear();
@@ -101,10 +98,7 @@ namespace UnityEngine
             destroyed.Clear();
             if (sceneToLoad != null)
             {
-                foreach (GameObject g in GameObject.all)
-                    g.destroyed = true;
-                GameObject.all.Clear();
-                routines.Clear();
+                Unload();
                 Load(sceneToLoad);
             }
             return !quit;
@@ -113,6 +107,15 @@ namespace UnityEngine
         internal static string SceneName(int index)
         {
             return sceneNames[index];
+        }
+
+        /// <summary>Every object of the scene removed, with its pending Invokes and coroutines.</summary>
+        static void Unload()
+        {
+            foreach (GameObject g in GameObject.all)
+                g.destroyed = true;
+            GameObject.all.Clear();
+            routines.Clear();
         }
 
         static void Load(string scene)
