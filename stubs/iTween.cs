@@ -101,6 +101,8 @@ public class iTween : MonoBehaviour
         return p;
     }
 
+    bool Local { get { return args["islocal"] is bool && (bool)args["islocal"]; } }
+
     Vector3 Value
     {
         get
@@ -109,7 +111,7 @@ public class iTween : MonoBehaviour
                 return transform.localScale;
             if (kind == "rotate")
                 return transform.eulerAngles;
-            return args["islocal"] is bool && (bool)args["islocal"] ? transform.localPosition : transform.position;
+            return Local ? transform.localPosition : transform.position;
         }
         set
         {
@@ -117,7 +119,7 @@ public class iTween : MonoBehaviour
                 transform.localScale = value;
             else if (kind == "rotate")
                 transform.eulerAngles = value;
-            else if (args["islocal"] is bool && (bool)args["islocal"])
+            else if (Local)
                 transform.localPosition = value;
             else
                 transform.position = value;
