@@ -42,10 +42,9 @@ public class iTween : MonoBehaviour
             tween.paused = false;
     }
 
-    /// <summary>A new tween of the same kind replaces the running one.</summary>
+    /// <summary>The earlier tweens of the same kind keep running until this one begins.</summary>
     static void Launch(GameObject target, string kind, Hashtable args)
     {
-        target.components.RemoveAll(c => c is iTween && ((iTween)c).kind == kind);
         iTween tween = target.AddComponent<iTween>();
         tween.kind = kind;
         tween.args = args;
@@ -62,6 +61,9 @@ public class iTween : MonoBehaviour
                 return;
             elapsed -= Number("delay", 0);
             begun = true;
+            for (int i = gameObject.components.IndexOf(this) - 1; i >= 0; i--)
+                if (gameObject.components[i] is iTween && ((iTween)gameObject.components[i]).kind == kind)
+                    gameObject.components.RemoveAt(i);
             from = Value;
             to = new Vector3(Number("x", from.x), Number("y", from.y), Number("z", from.z));
             duration = args.ContainsKey("speed") ? (to - from).magnitude / Number("speed", 1) : Number("time", 1);

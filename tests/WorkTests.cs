@@ -220,8 +220,8 @@ public class WorkTests : GameTest
         Make("dest").AddComponent<LoopRotate>();
         Make("Wheel").AddComponent<LoopRotate>();
         Make("Stop 3D").AddComponent<rotateStop>();
-        Make("Target");
         Make("Pointer").AddComponent<pointArrow>().name = "Target";
+        Make("Target");
         Make("Road").AddComponent<MeshRenderer>();
         repeattex texture = GameObject.Find("Road").AddComponent<repeattex>();
         texture.scrollSpeed = 0.5f;
