@@ -52,6 +52,6 @@ public class carScrap : MonoBehaviour {
 	}
 	void Update ()
 	{
-		transform.eulerAngles = new Vector3 (transform.rotation.x, Mathf.Sin (Time.time * 50 * 40), transform.rotation.z);
+		transform.eulerAngles = new Vector3 (transform.eulerAngles.x, Mathf.Sin (Time.time * 50 * 40), transform.eulerAngles.z);
 	}
 }

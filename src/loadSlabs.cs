@@ -124,7 +124,7 @@ public class loadSlabs : MonoBehaviour
                     GameObject.Find("TruckSlabs").transform.GetChild(2).transform.position = new Vector3(slab1.transform.position.x, slab1.transform.position.y, slab1.transform.position.z);
                     // Bricks on level 4 also take their rotation from the markers, not only their
                     // position.
-                    GameObject.Find("TruckSlabs").transform.GetChild(2).transform.eulerAngles = new Vector3(slab1.transform.rotation.x, slab1.transform.rotation.y, slab1.transform.rotation.z);
+                    GameObject.Find("TruckSlabs").transform.GetChild(2).transform.eulerAngles = new Vector3(slab1.transform.eulerAngles.x, slab1.transform.eulerAngles.y, slab1.transform.eulerAngles.z);
                     GameObject.Find("TruckSlabs").transform.GetChild(2).transform.tag = "Brick";
                     GameManager.Instance.liftslabs = false;
                     GameObject.Find("arrowPoint51").GetComponent<MeshRenderer>().enabled = false;
@@ -135,7 +135,7 @@ public class loadSlabs : MonoBehaviour
                 {
                     GameObject.Find("Slabs").transform.GetChild(1).transform.parent = GameObject.Find("TruckSlabs").transform;
                     GameObject.Find("TruckSlabs").transform.GetChild(3).transform.position = new Vector3(slab2.transform.position.x, slab2.transform.position.y, slab2.transform.position.z);
-                    GameObject.Find("TruckSlabs").transform.GetChild(3).transform.eulerAngles = new Vector3(slab1.transform.rotation.x, slab1.transform.rotation.y, slab1.transform.rotation.z);
+                    GameObject.Find("TruckSlabs").transform.GetChild(3).transform.eulerAngles = new Vector3(slab2.transform.eulerAngles.x, slab2.transform.eulerAngles.y, slab2.transform.eulerAngles.z);
                     GameObject.Find("TruckSlabs").transform.GetChild(3).transform.tag = "Brick";
                     showDest();
                     GameObject.Find("PakingPoint").transform.localPosition = new Vector3(306.09f, 27f, 648.7f);
@@ -152,7 +152,7 @@ public class loadSlabs : MonoBehaviour
                 {
                     GameObject.Find("Slabs").transform.GetChild(1).transform.parent = GameObject.Find("TruckSlabs").transform;
                     GameObject.Find("TruckSlabs").transform.GetChild(2).transform.position = new Vector3(slab3.transform.position.x, slab3.transform.position.y, slab3.transform.position.z);
-                    GameObject.Find("TruckSlabs").transform.GetChild(2).transform.eulerAngles = new Vector3(slab3.transform.rotation.x, slab3.transform.rotation.y, slab3.transform.rotation.z);
+                    GameObject.Find("TruckSlabs").transform.GetChild(2).transform.eulerAngles = new Vector3(slab3.transform.eulerAngles.x, slab3.transform.eulerAngles.y, slab3.transform.eulerAngles.z);
                     GameObject.Find("TruckSlabs").transform.GetChild(2).transform.tag = "slab";
                     GameManager.Instance.liftslabs = false;
                     GameObject.Find("arrowPoint51").GetComponent<MeshRenderer>().enabled = false;
@@ -163,7 +163,7 @@ public class loadSlabs : MonoBehaviour
                 {
                     GameObject.Find("Slabs").transform.GetChild(1).transform.parent = GameObject.Find("TruckSlabs").transform;
                     GameObject.Find("TruckSlabs").transform.GetChild(3).transform.position = new Vector3(slab4.transform.position.x, slab4.transform.position.y, slab4.transform.position.z);
-                    GameObject.Find("TruckSlabs").transform.GetChild(3).transform.eulerAngles = new Vector3(slab4.transform.rotation.x, slab4.transform.rotation.y, slab4.transform.rotation.z);
+                    GameObject.Find("TruckSlabs").transform.GetChild(3).transform.eulerAngles = new Vector3(slab4.transform.eulerAngles.x, slab4.transform.eulerAngles.y, slab4.transform.eulerAngles.z);
                     GameObject.Find("TruckSlabs").transform.GetChild(3).transform.tag = "slab";
                     // Unlike the other levels, the second slab here does not hand over control,
                     // because two more loads follow.
@@ -178,7 +178,7 @@ public class loadSlabs : MonoBehaviour
                     // same index 2 and 3 layout.
                     GameObject.Find("Slabs").transform.GetChild(1).transform.parent = GameObject.Find("TruckSlabs1").transform;
                     GameObject.Find("TruckSlabs1").transform.GetChild(2).transform.position = new Vector3(slab1.transform.position.x, slab1.transform.position.y, slab1.transform.position.z);
-                    GameObject.Find("TruckSlabs1").transform.GetChild(2).transform.eulerAngles = new Vector3(slab1.transform.rotation.x, slab1.transform.rotation.y, slab1.transform.rotation.z);
+                    GameObject.Find("TruckSlabs1").transform.GetChild(2).transform.eulerAngles = new Vector3(slab1.transform.eulerAngles.x, slab1.transform.eulerAngles.y, slab1.transform.eulerAngles.z);
                     GameObject.Find("TruckSlabs1").transform.GetChild(2).transform.tag = "cement";
                     GameManager.Instance.liftslabs = false;
                     GameObject.Find("arrowPoint51").GetComponent<MeshRenderer>().enabled = false;
@@ -189,7 +189,7 @@ public class loadSlabs : MonoBehaviour
                 {
                     GameObject.Find("Slabs").transform.GetChild(1).transform.parent = GameObject.Find("TruckSlabs1").transform;
                     GameObject.Find("TruckSlabs1").transform.GetChild(3).transform.position = new Vector3(slab2.transform.position.x, slab2.transform.position.y, slab2.transform.position.z);
-                    GameObject.Find("TruckSlabs1").transform.GetChild(3).transform.eulerAngles = new Vector3(slab2.transform.rotation.x, slab2.transform.rotation.y, slab2.transform.rotation.z);
+                    GameObject.Find("TruckSlabs1").transform.GetChild(3).transform.eulerAngles = new Vector3(slab2.transform.eulerAngles.x, slab2.transform.eulerAngles.y, slab2.transform.eulerAngles.z);
                     GameObject.Find("TruckSlabs1").transform.GetChild(3).transform.tag = "cement";
                     // Only the fourth load of level 8 finishes the level's loading.
                     showDest();

@@ -8,7 +8,7 @@ using System.Collections;
 public class makeCementTexture : MonoBehaviour {
 
     int count;
-    bool once,once1;
+    bool once; static bool once1;
     trackGameObjects MainScript;
 
     void Start()
@@ -16,6 +16,7 @@ public class makeCementTexture : MonoBehaviour {
         count = 0;
         MainScript = GameObject.Find("Track").GetComponent<trackGameObjects>();
         once = false;
+        once1 = false;
     }
     IEnumerator OnTriggerEnter(Collider other)
     {
@@ -60,8 +61,8 @@ public class makeCementTexture : MonoBehaviour {
 
     void Update()
     {
-        // Runs once. It fakes the parking point's trigger entry with MainScript.col to finish the
-        // level.
+        // Runs once across every instance of this trigger, as once1 is shared. It fakes the parking
+        // point's trigger entry with MainScript.col to finish the level.
         if(GameManager.Instance.cementScale >= 3 && !once1)
         {
             once1 = true;

@@ -26,6 +26,7 @@ public class LoadTests : GameTest
         {
             markers[i] = Make("marker" + (i + 1));
             markers[i].transform.position = new Vector3(10 * (i + 1), 2, 0);
+            markers[i].transform.eulerAngles = new Vector3(0, 90, 0);
         }
         load.slab1 = markers[0];
         load.slab2 = markers[1];
@@ -138,6 +139,8 @@ public class LoadTests : GameTest
         Assert.Equal("Slab item " + loads, last.name);
         Assert.Equal(tag, last.tag);
         Assert.Equal(markers[1].transform.position, last.position);
+        if (level >= 4)
+            Assert.Equal(90f, last.eulerAngles.y);
         Assert.False(Kinematic("Model_Trucks_Flatbed1"));
         Assert.Equal(90f, GameObject.Find("PakingPoint").transform.eulerAngles.x);
         Assert.Equal(loads, game.countSlabs);

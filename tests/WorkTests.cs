@@ -178,7 +178,8 @@ public class WorkTests : GameTest
         Assert.False(paking.gameWin);
         game.cementScale = 2.9f;
         Enter(GameObject.Find("pass3"), rollerColliders);
-        Engine.Frame(0.02f);
+        string printed = Printed(() => Engine.Frame(0.02f));
+        Assert.Single(printed.Split('\n'), line => line.Contains("hghgfg"));
         Assert.True(paking.gameWin);
         Assert.Equal(0, game.countColliders);
     }
