@@ -177,7 +177,7 @@ public class collisionDetector : MonoBehaviour {
     {
         // GameObject.Find needs an active object with this name, and the position and rotation are
         // set as local values.
-        GameObject.Find(name).transform.localPosition = new Vector3(pos.x, pos.y, pos.z);
-        GameObject.Find(name).transform.localEulerAngles = new Vector3(rot.x, rot.y, rot.z);
+        GameObject.Find(name).transform.localPosition = pos;
+        GameObject.Find(name).transform.localEulerAngles = rot;
     }
 }

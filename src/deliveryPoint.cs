@@ -262,8 +262,8 @@ public class deliveryPoint : MonoBehaviour {
     /// </summary>
     void moveParkingPoint(string name, Vector3 pos, Vector3 rot)
     {
-        GameObject.Find(name).transform.localPosition = new Vector3(pos.x, pos.y, pos.z);
-        GameObject.Find(name).transform.localEulerAngles = new Vector3(rot.x, rot.y, rot.z);
+        GameObject.Find(name).transform.localPosition = pos;
+        GameObject.Find(name).transform.localEulerAngles = rot;
     }
 
 

@@ -40,7 +40,7 @@ public class loadSlabs : MonoBehaviour
                     // The moved slab becomes the last child. Index 2 assumes TruckSlabs already
                     // holds two children before the first load, and index 3 the same plus this
                     // slab.
-                    GameObject.Find("TruckSlabs").transform.GetChild(2).transform.position = new Vector3(slab1.transform.position.x, slab1.transform.position.y, slab1.transform.position.z);
+                    GameObject.Find("TruckSlabs").transform.GetChild(2).transform.position = slab1.transform.position;
                     // The tag tells later scripts what the truck carries: "slab", "cement" or
                     // "Brick", depending on the level.
                     GameObject.Find("TruckSlabs").transform.GetChild(2).transform.tag = "slab";
@@ -52,7 +52,7 @@ public class loadSlabs : MonoBehaviour
                 else if (GameManager.Instance.countSlabs == 2)
                 {
                     GameObject.Find("Slabs").transform.GetChild(1).transform.parent = GameObject.Find("TruckSlabs").transform;
-                    GameObject.Find("TruckSlabs").transform.GetChild(3).transform.position = new Vector3(slab2.transform.position.x, slab2.transform.position.y, slab2.transform.position.z);
+                    GameObject.Find("TruckSlabs").transform.GetChild(3).transform.position = slab2.transform.position;
                     GameObject.Find("TruckSlabs").transform.GetChild(3).transform.tag = "slab";
                     // The second slab completes the load. Control passes to the truck and the
                     // parking point moves to the delivery spot.
@@ -73,7 +73,7 @@ public class loadSlabs : MonoBehaviour
                     // Level 2 puts its slabs under Path3 instead of a truck. Indices 6 and 7
                     // assume Path3 already has six children.
                     GameObject.Find("Slabs").transform.GetChild(1).transform.parent = GameObject.Find("Path3").transform;
-                    GameObject.Find("Path3").transform.GetChild(6).transform.position = new Vector3(slab1.transform.position.x, slab1.transform.position.y, slab1.transform.position.z);
+                    GameObject.Find("Path3").transform.GetChild(6).transform.position = slab1.transform.position;
                     GameObject.Find("Path3").transform.GetChild(6).transform.tag = "slab";
                     GameManager.Instance.liftslabs = false;
                     GameObject.Find("arrowPoint51").GetComponent<MeshRenderer>().enabled = false;
@@ -83,7 +83,7 @@ public class loadSlabs : MonoBehaviour
                 else if (GameManager.Instance.countSlabs == 2)
                 {
                     GameObject.Find("Slabs").transform.GetChild(1).transform.parent = GameObject.Find("Path3").transform;
-                    GameObject.Find("Path3").transform.GetChild(7).transform.position = new Vector3(slab2.transform.position.x, slab2.transform.position.y, slab2.transform.position.z);
+                    GameObject.Find("Path3").transform.GetChild(7).transform.position = slab2.transform.position;
                     GameObject.Find("Path3").transform.GetChild(7).transform.tag = "slab";
                     showDest();
                     GameObject.Find("PakingPoint").transform.localPosition = new Vector3(307.6f,27f, 645.3f);
@@ -96,7 +96,7 @@ public class loadSlabs : MonoBehaviour
                 if (GameManager.Instance.countSlabs == 1)
                 {
                     GameObject.Find("Slabs").transform.GetChild(1).transform.parent = GameObject.Find("TruckSlabs").transform;
-                    GameObject.Find("TruckSlabs").transform.GetChild(2).transform.position = new Vector3(slab1.transform.position.x, slab1.transform.position.y, slab1.transform.position.z);
+                    GameObject.Find("TruckSlabs").transform.GetChild(2).transform.position = slab1.transform.position;
                     // Level 3 uses the same two-step load but tags the cargo as cement.
                     GameObject.Find("TruckSlabs").transform.GetChild(2).transform.tag = "cement";
                     GameManager.Instance.liftslabs = false;
@@ -107,7 +107,7 @@ public class loadSlabs : MonoBehaviour
                 else if (GameManager.Instance.countSlabs == 2)
                 {
                     GameObject.Find("Slabs").transform.GetChild(1).transform.parent = GameObject.Find("TruckSlabs").transform;
-                    GameObject.Find("TruckSlabs").transform.GetChild(3).transform.position = new Vector3(slab2.transform.position.x, slab2.transform.position.y, slab2.transform.position.z);
+                    GameObject.Find("TruckSlabs").transform.GetChild(3).transform.position = slab2.transform.position;
                     GameObject.Find("TruckSlabs").transform.GetChild(3).transform.tag = "cement";
                     showDest();
                     GameObject.Find("PakingPoint").transform.localPosition = new Vector3(306.09f, 27f, 648.7f);
@@ -121,10 +121,10 @@ public class loadSlabs : MonoBehaviour
                 if (GameManager.Instance.countSlabs == 1)
                 {
                     GameObject.Find("Slabs").transform.GetChild(1).transform.parent = GameObject.Find("TruckSlabs").transform;
-                    GameObject.Find("TruckSlabs").transform.GetChild(2).transform.position = new Vector3(slab1.transform.position.x, slab1.transform.position.y, slab1.transform.position.z);
+                    GameObject.Find("TruckSlabs").transform.GetChild(2).transform.position = slab1.transform.position;
                     // Bricks on level 4 also take their rotation from the markers, not only their
                     // position.
-                    GameObject.Find("TruckSlabs").transform.GetChild(2).transform.eulerAngles = new Vector3(slab1.transform.eulerAngles.x, slab1.transform.eulerAngles.y, slab1.transform.eulerAngles.z);
+                    GameObject.Find("TruckSlabs").transform.GetChild(2).transform.eulerAngles = slab1.transform.eulerAngles;
                     GameObject.Find("TruckSlabs").transform.GetChild(2).transform.tag = "Brick";
                     GameManager.Instance.liftslabs = false;
                     GameObject.Find("arrowPoint51").GetComponent<MeshRenderer>().enabled = false;
@@ -134,8 +134,8 @@ public class loadSlabs : MonoBehaviour
                 else if (GameManager.Instance.countSlabs == 2)
                 {
                     GameObject.Find("Slabs").transform.GetChild(1).transform.parent = GameObject.Find("TruckSlabs").transform;
-                    GameObject.Find("TruckSlabs").transform.GetChild(3).transform.position = new Vector3(slab2.transform.position.x, slab2.transform.position.y, slab2.transform.position.z);
-                    GameObject.Find("TruckSlabs").transform.GetChild(3).transform.eulerAngles = new Vector3(slab2.transform.eulerAngles.x, slab2.transform.eulerAngles.y, slab2.transform.eulerAngles.z);
+                    GameObject.Find("TruckSlabs").transform.GetChild(3).transform.position = slab2.transform.position;
+                    GameObject.Find("TruckSlabs").transform.GetChild(3).transform.eulerAngles = slab2.transform.eulerAngles;
                     GameObject.Find("TruckSlabs").transform.GetChild(3).transform.tag = "Brick";
                     showDest();
                     GameObject.Find("PakingPoint").transform.localPosition = new Vector3(306.09f, 27f, 648.7f);
@@ -151,8 +151,8 @@ public class loadSlabs : MonoBehaviour
                 if (GameManager.Instance.countSlabs == 1)
                 {
                     GameObject.Find("Slabs").transform.GetChild(1).transform.parent = GameObject.Find("TruckSlabs").transform;
-                    GameObject.Find("TruckSlabs").transform.GetChild(2).transform.position = new Vector3(slab3.transform.position.x, slab3.transform.position.y, slab3.transform.position.z);
-                    GameObject.Find("TruckSlabs").transform.GetChild(2).transform.eulerAngles = new Vector3(slab3.transform.eulerAngles.x, slab3.transform.eulerAngles.y, slab3.transform.eulerAngles.z);
+                    GameObject.Find("TruckSlabs").transform.GetChild(2).transform.position = slab3.transform.position;
+                    GameObject.Find("TruckSlabs").transform.GetChild(2).transform.eulerAngles = slab3.transform.eulerAngles;
                     GameObject.Find("TruckSlabs").transform.GetChild(2).transform.tag = "slab";
                     GameManager.Instance.liftslabs = false;
                     GameObject.Find("arrowPoint51").GetComponent<MeshRenderer>().enabled = false;
@@ -162,8 +162,8 @@ public class loadSlabs : MonoBehaviour
                 else if (GameManager.Instance.countSlabs == 2)
                 {
                     GameObject.Find("Slabs").transform.GetChild(1).transform.parent = GameObject.Find("TruckSlabs").transform;
-                    GameObject.Find("TruckSlabs").transform.GetChild(3).transform.position = new Vector3(slab4.transform.position.x, slab4.transform.position.y, slab4.transform.position.z);
-                    GameObject.Find("TruckSlabs").transform.GetChild(3).transform.eulerAngles = new Vector3(slab4.transform.eulerAngles.x, slab4.transform.eulerAngles.y, slab4.transform.eulerAngles.z);
+                    GameObject.Find("TruckSlabs").transform.GetChild(3).transform.position = slab4.transform.position;
+                    GameObject.Find("TruckSlabs").transform.GetChild(3).transform.eulerAngles = slab4.transform.eulerAngles;
                     GameObject.Find("TruckSlabs").transform.GetChild(3).transform.tag = "slab";
                     // Unlike the other levels, the second slab here does not hand over control,
                     // because two more loads follow.
@@ -177,8 +177,8 @@ public class loadSlabs : MonoBehaviour
                     // The third and fourth loads go to the second truck, TruckSlabs1, with the
                     // same index 2 and 3 layout.
                     GameObject.Find("Slabs").transform.GetChild(1).transform.parent = GameObject.Find("TruckSlabs1").transform;
-                    GameObject.Find("TruckSlabs1").transform.GetChild(2).transform.position = new Vector3(slab1.transform.position.x, slab1.transform.position.y, slab1.transform.position.z);
-                    GameObject.Find("TruckSlabs1").transform.GetChild(2).transform.eulerAngles = new Vector3(slab1.transform.eulerAngles.x, slab1.transform.eulerAngles.y, slab1.transform.eulerAngles.z);
+                    GameObject.Find("TruckSlabs1").transform.GetChild(2).transform.position = slab1.transform.position;
+                    GameObject.Find("TruckSlabs1").transform.GetChild(2).transform.eulerAngles = slab1.transform.eulerAngles;
                     GameObject.Find("TruckSlabs1").transform.GetChild(2).transform.tag = "cement";
                     GameManager.Instance.liftslabs = false;
                     GameObject.Find("arrowPoint51").GetComponent<MeshRenderer>().enabled = false;
@@ -188,8 +188,8 @@ public class loadSlabs : MonoBehaviour
                 else if (GameManager.Instance.countSlabs == 4)
                 {
                     GameObject.Find("Slabs").transform.GetChild(1).transform.parent = GameObject.Find("TruckSlabs1").transform;
-                    GameObject.Find("TruckSlabs1").transform.GetChild(3).transform.position = new Vector3(slab2.transform.position.x, slab2.transform.position.y, slab2.transform.position.z);
-                    GameObject.Find("TruckSlabs1").transform.GetChild(3).transform.eulerAngles = new Vector3(slab2.transform.eulerAngles.x, slab2.transform.eulerAngles.y, slab2.transform.eulerAngles.z);
+                    GameObject.Find("TruckSlabs1").transform.GetChild(3).transform.position = slab2.transform.position;
+                    GameObject.Find("TruckSlabs1").transform.GetChild(3).transform.eulerAngles = slab2.transform.eulerAngles;
                     GameObject.Find("TruckSlabs1").transform.GetChild(3).transform.tag = "cement";
                     // Only the fourth load of level 8 finishes the level's loading.
                     showDest();

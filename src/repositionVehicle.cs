@@ -20,8 +20,8 @@ public class repositionVehicle : MonoBehaviour {
         // stopRePos is set by reposTruck, so this runs once across every instance of this trigger.
         if (other.gameObject.name == "Colliders" && !GameManager.Instance.stopRePos)
         {
-            GameObject.Find(FirstCarname).transform.localPosition = new Vector3(Pos.x, Pos.y, Pos.z);
-            GameObject.Find(FirstCarname).transform.eulerAngles = new Vector3(rot.x, rot.y, rot.z);
+            GameObject.Find(FirstCarname).transform.localPosition = Pos;
+            GameObject.Find(FirstCarname).transform.eulerAngles = rot;
             if (PlayerPrefs.GetInt("levelCondiotions") == 1)
             {
                 reposTruck("Industrial_Bag_Slab_1", "Pick Slab");
