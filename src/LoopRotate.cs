@@ -10,7 +10,7 @@ public class LoopRotate : MonoBehaviour {
 		iTween.RotateTo(gameObject, iTween.Hash("y",1080f,"loopType",iTween.LoopType.loop,"speed",600f,"easeType",iTween.EaseType.linear));
 		else
 		{
-		 gameObject.transform.Rotate(new Vector3(0, 0, 0));
+		 gameObject.transform.Rotate(Vector3.zero);
 		iTween.RotateTo(gameObject, iTween.Hash("z", 1080f, "loopType",iTween.LoopType.loop, "speed",600f, "easeType", iTween.EaseType.linear));
 		}
 		

@@ -48,7 +48,7 @@ public class deliveryPoint : MonoBehaviour {
             iTween.MoveTo(GameObject.Find("Timer"), iTween.Hash("y", 15f, "time", 0.10f, "islocal", true, "easetype", iTween.EaseType.linear));
             // Velocity is cleared before the body turns kinematic, so the car stops where it
             // entered. For levels other than 5, 6 and 8 nothing here releases it again.
-            other.transform.root.gameObject.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
+            other.transform.root.gameObject.GetComponent<Rigidbody>().velocity = Vector3.zero;
             other.transform.root.gameObject.GetComponent<Rigidbody>().isKinematic = true;
                      
             
@@ -91,7 +91,7 @@ public class deliveryPoint : MonoBehaviour {
 
                     // The car is placed before physics is turned back on, so it starts from the
                     // new spot.
-                    moveParkingPoint(tObj.vehicles[3].name, new Vector3(578.45f, 1.17f, -239), new Vector3(0, 0, 0));
+                    moveParkingPoint(tObj.vehicles[3].name, new Vector3(578.45f, 1.17f, -239), Vector3.zero);
                     tObj.vehicles[3].GetComponent<Rigidbody>().isKinematic = false;
                     GameManager.Instance.parkCounter = 0;
 
