@@ -26,9 +26,6 @@ public class DropCar : MonoBehaviour
                 mainScript.dummyVehicles[GameManager.Instance.countCars].SetActive(true);
                 
             }
-            GameManager.Instance.dropCar = true;
-            
-            GameManager.Instance.dropCar = true;
         }
     }
     void Update()

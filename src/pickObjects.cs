@@ -19,7 +19,6 @@ public class pickObjects : MonoBehaviour
             // Hidden rather than destroyed.
             other.gameObject.SetActive(false);
             GameManager.Instance.dropObject = false;
-            GameManager.Instance.dropObject = false;
 
         }
     }
