@@ -36,7 +36,7 @@ public class GameManager
     public bool drillBtnbool = false;
     public float drillBarCount=0;
     public int drillCounter=0; 
-    public int darar=0;
+    public int drillPoint=0;
     public bool b_ExitDialogEnable=false;
     public bool onceTime=true;
     public int countColliders=0;

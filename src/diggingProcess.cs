@@ -2,8 +2,8 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// Handles reaching a digging point. It sets GameManager.Instance.darar from this point's name,
-/// moves the car to the drill spot and counts progress.
+/// Handles reaching a digging point. It sets GameManager.Instance.drillPoint from this point's
+/// name, moves the car to the drill spot and counts progress.
 /// </summary>
 public class diggingProcess : MonoBehaviour {
 
@@ -43,25 +43,26 @@ public class diggingProcess : MonoBehaviour {
             GameObject.Find("Hand2").transform.localEulerAngles = new Vector3(0, 7, 0);
             GameObject.Find("Hand").transform.localEulerAngles = new Vector3(0, 21, 0);
             // Here name is this trigger's own GameObject name, not the entering collider's. A name
-            // other than point1 to point4 leaves darar and the car unchanged but is still counted.
+            // other than point1 to point4 leaves drillPoint and the car unchanged but is still
+            // counted.
             if (name == "point1")
             {
-                GameManager.Instance.darar = 1;
+                GameManager.Instance.drillPoint = 1;
                 moveCar(other.transform.root.gameObject.name, new Vector3(486.66f, 32.88f, 803.81f), new Vector3(0,37.5f,0));
             }
             else if (name == "point2")
             {
-                GameManager.Instance.darar = 2;
+                GameManager.Instance.drillPoint = 2;
                 moveCar(other.transform.root.gameObject.name, new Vector3(512.01f, 32.88f, 803.07f), new Vector3(0, -31.32f, 0));
             }
             else if (name == "point3")
             {
-                GameManager.Instance.darar = 3;
+                GameManager.Instance.drillPoint = 3;
                 moveCar(other.transform.root.gameObject.name, new Vector3(485.84f, 32.88f, 844.51f), new Vector3(0, 135.61f, 0));
             }
             else if (name == "point4")
             {
-                GameManager.Instance.darar = 4;
+                GameManager.Instance.drillPoint = 4;
                 moveCar(other.transform.root.gameObject.name, new Vector3(514.18f, 32.88f, 843.35f), new Vector3(0, 221.3f, 0));
             }
             // The count is capped at 4.

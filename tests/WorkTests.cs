@@ -105,7 +105,7 @@ public class WorkTests : GameTest
     {
         Level(1);
         game.drillCounter = drilled;
-        game.darar = 0;
+        game.drillPoint = 0;
         Make("Hand");
         Make("Hand2");
         GameObject point = Make(name);
@@ -120,7 +120,7 @@ public class WorkTests : GameTest
         Drill("point2", 0);
         Assert.True(colliders.transform.root.GetComponent<Rigidbody>().isKinematic);
         Engine.Play(2.1f);
-        Assert.Equal(2, game.darar);
+        Assert.Equal(2, game.drillPoint);
         Assert.Equal(1, game.drillCounter);
         Assert.True(game.drillBtnbool);
         Near(512.01f, At("Truck").x);
@@ -136,7 +136,7 @@ public class WorkTests : GameTest
         Drill("point5", 4);
         Engine.Play(2.1f);
         Assert.Equal(4, game.drillCounter);
-        Assert.Equal(0, game.darar);
+        Assert.Equal(0, game.drillPoint);
         Assert.Equal(0f, At("Truck").x);
     }
 
